@@ -63,7 +63,7 @@ public class Store : MonoBehaviour {
                 }
                 break;
             case 4:
-                if (!PlayerPrefsX.GetBool("weapon5", true))
+                if (!PlayerPrefsX.GetBool("weapon4", true))
                 {
                     GameObject.Find("Lock").GetComponent<SpriteRenderer>().enabled = false;
                     GameObject.Find("TXT").GetComponent<SpriteRenderer>().enabled = false;
