@@ -25,7 +25,7 @@ public class AccelerometerInput : MonoBehaviour
 					if (gameObject.transform.position.x > minX && gameObject.transform.position.x < maxX) {
 									transform.Translate (Input.acceleration.x * Time.deltaTime * speed, 0, 0, Space.World);
 					} else {
-							if (gameObject.transform.position.x < minX) {
+							if (gameObject.transform.position.x <= minX) {
 									transform.Translate (0.5f * Time.deltaTime, 0, 0, Space.World);
 							} else {
 								transform.Translate(-0.5f*Time.deltaTime,0* Time.deltaTime,0, Space.World);
@@ -33,13 +33,15 @@ public class AccelerometerInput : MonoBehaviour
 					}
 			}
 			if (isVertical) {
-					if (gameObject.transform.position.y > minY) {
+					// Above minY tilt may move it down, below maxY up: once a frame, and never
+					// further past a limit.
+					if (gameObject.transform.position.y > minY && Input.acceleration.y < 0) {
 							// Vertical movement is in local space and is scaled by neither speed
 							// nor frame time.
 							transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
 							
 					}
-					if (gameObject.transform.position.y < maxY) {
+					if (gameObject.transform.position.y < maxY && Input.acceleration.y > 0) {
 							transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
 					}
 			}

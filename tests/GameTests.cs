@@ -57,14 +57,23 @@ public class GameTests
 		tilt.transform.position = new Vector3(-3, 0, 0);
 		Engine.Frame(0.1f);
 		Assert.Equal(-2.95f, tilt.transform.position.x, 4);
+		tilt.transform.position = new Vector3(-2, 0, 0);
+		Engine.Frame(0.1f);
+		Assert.Equal(-1.95f, tilt.transform.position.x, 4);
 
 		tilt.isHorizontal = false;
 		tilt.isVertical = true;
 		tilt.maxY = 1;
+		tilt.transform.position = new Vector3(0, 0.5f, 0);
+		Engine.Frame(0.1f);
+		Assert.Equal(0.7f, tilt.transform.position.y, 4);
+		Assert.Equal(-0.3f, tilt.transform.position.z, 4);
 		tilt.transform.position = new Vector3(0, 5, 0);
 		Engine.Frame(0.1f);
-		Assert.Equal(5.2f, tilt.transform.position.y, 4);
-		Assert.Equal(-0.3f, tilt.transform.position.z, 4);
+		Assert.Equal(5f, tilt.transform.position.y, 4);
+		Input.acceleration = new Vector3(0, -0.2f, 0);
+		Engine.Frame(0.1f);
+		Assert.Equal(4.8f, tilt.transform.position.y, 4);
 	}
 
 	[Fact]
