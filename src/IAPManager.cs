@@ -29,7 +29,7 @@ public class IAPManager : MonoBehaviour, IStoreListener {
 		}
 		
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-		builder.AddProduct(productNoAds, ProductType.Non_Consumable);
+		builder.AddProduct(productNoAds, ProductType.NonConsumable);
 
 		UnityPurchasing.Initialize(this, builder);
 	}

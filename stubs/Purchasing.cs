@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Non_Consumable }
+	public enum ProductType { NonConsumable }
 	public enum InitializationFailureReason { }
 	public enum PurchaseFailureReason { PaymentDeclined }
 	public enum PurchaseProcessingResult { Complete }
