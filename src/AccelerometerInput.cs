@@ -28,7 +28,7 @@ public class AccelerometerInput : MonoBehaviour
 							if (gameObject.transform.position.x <= minX) {
 									transform.Translate (0.5f * Time.deltaTime, 0, 0, Space.World);
 							} else {
-								transform.Translate(-0.5f*Time.deltaTime,0* Time.deltaTime,0, Space.World);
+								transform.Translate(-0.5f*Time.deltaTime,0,0, Space.World);
 							}
 					}
 			}

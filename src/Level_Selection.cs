@@ -69,7 +69,7 @@ public class Level_Selection : MonoBehaviour {
 
 	private void lockCheck(int i){
 		GameObject gm = GameObject.Find("Lock" + i);
-		gm.transform.parent .gameObject.transform.parent.gameObject.GetComponent<BoxCollider>().enabled = true;
+		gm.transform.parent.parent.GetComponent<BoxCollider>().enabled = true;
 		gm.SetActive(false);
 
 
@@ -86,9 +86,9 @@ public class Level_Selection : MonoBehaviour {
 	}
 
 	IEnumerator Loading_Effect(){
-		for(int i = 0; i < GameObject.Find("Loading").gameObject.transform.childCount; i++){
+		for(int i = 0; i < GameObject.Find("Loading").transform.childCount; i++){
 
-			GameObject.Find("Loading").gameObject.transform.GetChild(i).gameObject.SetActive(true);
+			GameObject.Find("Loading").transform.GetChild(i).gameObject.SetActive(true);
 
 		}
 		

@@ -59,8 +59,8 @@ public class Player : MonoBehaviour {
         gameplay.GetComponent<GamePlay>().Btn_Car_Enter.SetActive(false);
         // The camera and the map must follow the drivable car, not the dummy, before the controls
         // are switched.
-        gameplay.GetComponent<GamePlay>().Rcc_Camera.GetComponent<RCC_Camera>().playerCar = gameplay.GetComponent<GamePlay>().Cars.transform.GetChild(GameManager.Instance.selected_Car).gameObject.transform;
-        FindObjectOfType<MapCanvasController>().playerTransform = gameplay.GetComponent<GamePlay>().Cars.transform.GetChild(GameManager.Instance.selected_Car).gameObject.transform;
+        gameplay.GetComponent<GamePlay>().Rcc_Camera.GetComponent<RCC_Camera>().playerCar = gameplay.GetComponent<GamePlay>().Cars.transform.GetChild(GameManager.Instance.selected_Car);
+        FindObjectOfType<MapCanvasController>().playerTransform = gameplay.GetComponent<GamePlay>().Cars.transform.GetChild(GameManager.Instance.selected_Car);
         gameplay.GetComponent<GamePlay>().Set_Car_Controls();
 
     }

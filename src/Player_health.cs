@@ -40,7 +40,7 @@ public class Player_health : MonoBehaviour {
         {
             // The start point is switched off so the enemies are switched on only once.
             other.gameObject.SetActive(false);
-            for(int a=0; a< GameObject.Find("Enemies").gameObject.transform.childCount; a++)
+            for(int a=0; a< GameObject.Find("Enemies").transform.childCount; a++)
             {
                 GameObject.Find("Enemies").transform.GetChild(a).gameObject.SetActive(true);
             }
